@@ -100,9 +100,9 @@ public static class Program {
 		}
 	}
 
-	static GameObject Make(string name, float x, float y) {
+	static GameObject Make(string name, float x, float y, float z = 0) {
 		GameObject o = new GameObject(name);
-		o.transform.position = new Vector3(x, y, 0);
+		o.transform.position = new Vector3(x, y, z);
 		return o;
 	}
 
@@ -121,14 +121,17 @@ public static class Program {
 		return button;
 	}
 
+	/// <summary>
+	/// The hero, tag Player, then the camera that follows it and the GameController, which both
+	/// play levels hold.
+	/// </summary>
 	static GameObject Hero(string name) {
 		GameObject hero = Make(name, 0, 0);
 		hero.tag = "Player";
 		hero.AddComponent<Rigidbody2D>();
 		hero.AddComponent<BoxCollider2D>();
 		hero.AddComponent<Animator>().Play("Idle");
-		GameObject camera = Make("Main Camera", 0, 1);
-		camera.transform.position = new Vector3(0, 1, -10);
+		GameObject camera = Make("Main Camera", 0, 1, -10);
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<CameraController>().player = hero;

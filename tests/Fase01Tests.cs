@@ -114,7 +114,8 @@ public class Fase01Tests {
 		Assert.Equal(2, Life(front));
 		Assert.Equal(3, Life(behind));
 
-		// The second blow lands on an enemy that the first did not hurt.
+		// The first enemy's Hurt ends, and stops it, on the very frame of the second blow, so the
+		// throw is seen on an enemy that the first blow did not reach.
 		MoveTo(behind, 1.5f);
 		Assert.True(Game.Until(() => Life(behind) < 3, 60));
 		Game.Frames(2);
