@@ -18,7 +18,7 @@ public class Fase01Tests {
 	[Fact]
 	public void HealthBarWidthIsItsStartingWidthTimesLifeOver100() {
 		Game.Load("Fase01");
-		Transform bar = Game.Find("HealthBar").transform;
+		Transform bar = GameObject.Find("HealthBar").transform;
 		bar.localScale = new Vector3(2, 1, 1);
 		Game.Frames(1);
 		bar.localScale = new Vector3(5, 1, 1);
@@ -29,7 +29,7 @@ public class Fase01Tests {
 	[Fact]
 	public void MinionPatrolsAndTurnsBackWhenFarAndChasesTheHeroWhenNear() {
 		Game.Load("Fase01");
-		GameObject minion = Game.Find("Minion");
+		GameObject minion = GameObject.Find("Minion");
 		Game.Frames(1);
 		Assert.True(minion.GetComponent<Rigidbody2D>().velocity.x > 0);
 		Game.Frames(30);
@@ -44,7 +44,7 @@ public class Fase01Tests {
 	[Fact]
 	public void SpawnerMakesAnEnemyAtTheStartThenEvery150FramesNeverFurtherLeft() {
 		Game.Load("Fase01");
-		Transform spawner = Game.Find("EnemySpawner").transform;
+		Transform spawner = GameObject.Find("EnemySpawner").transform;
 		Game.Frames(1);
 		GameObject[] enemies = Enemies();
 		Assert.Equal(2, enemies.Length);
@@ -61,7 +61,7 @@ public class Fase01Tests {
 	[Fact]
 	public void BackgroundScrollsLeftAndJumpsForwardBeforePassingFinalX() {
 		Game.Load("Fase01");
-		Parallax parallax = Game.Find("Background").GetComponent<Parallax>();
+		Parallax parallax = GameObject.Find("Background").GetComponent<Parallax>();
 		Transform background = parallax.transform;
 		Game.Frames(1);
 		float step = parallax.parallaxSpeed * Time.deltaTime;
@@ -74,7 +74,7 @@ public class Fase01Tests {
 	[Fact]
 	public void PossessedHeroWalksFlipsStopsAndJumpsOnlyFromTheGround() {
 		Game.Load("Fase01");
-		GameObject hero = Game.Find("HeroPossessed");
+		GameObject hero = GameObject.Find("HeroPossessed");
 		Rigidbody2D body = hero.GetComponent<Rigidbody2D>();
 		Game.Hold(1);
 		Game.Frames(5);
@@ -101,7 +101,7 @@ public class Fase01Tests {
 	[Fact]
 	public void ComboHurtsEnemiesInFrontThenThrowsThemAway() {
 		Game.Load("Fase01");
-		GameObject hero = Game.Find("HeroPossessed");
+		GameObject hero = GameObject.Find("HeroPossessed");
 		Game.Frames(50);
 		GameObject front = Enemies()[0], behind = Enemies()[1];
 		MoveTo(front, 2);

@@ -40,10 +40,6 @@ static class Game {
 		Application.RunFrame();
 	}
 
-	public static GameObject Find(string name) {
-		return GameObject.Find(name);
-	}
-
 	public static bool InState(GameObject o, string state) {
 		return o.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
 	}

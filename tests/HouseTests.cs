@@ -11,7 +11,7 @@ public class HouseTests {
 	[Fact]
 	public void HeroWalksAtMaxSpeedAndFlipsToFaceLeft() {
 		Game.Load("House");
-		GameObject hero = Game.Find("Hero");
+		GameObject hero = GameObject.Find("Hero");
 		HeroNormalController walker = hero.GetComponent<HeroNormalController>();
 		Game.Hold(1);
 		Game.Frames(30);
@@ -32,8 +32,8 @@ public class HouseTests {
 		Game.Load("House");
 		Game.Hold(1);
 		Game.Frames(30);
-		Vector3 camera = Game.Find("Main Camera").transform.position;
-		Assert.Equal(Game.Find("Hero").transform.position.x, camera.x);
+		Vector3 camera = GameObject.Find("Main Camera").transform.position;
+		Assert.Equal(GameObject.Find("Hero").transform.position.x, camera.x);
 		Assert.True(camera.x > 1);
 		Assert.Equal(1, camera.y);
 		Assert.Equal(-10, camera.z);
@@ -42,7 +42,7 @@ public class HouseTests {
 	[Fact]
 	public void DoorIsLockedUntilTheKeyIsTakenThenLoadsFase01() {
 		Game.Load("House");
-		GameObject hero = Game.Find("Hero"), key = Game.Find("Key");
+		GameObject hero = GameObject.Find("Hero"), key = GameObject.Find("Key");
 		Game.Hold(1);
 		Assert.True(Game.Until(() => LockedTexts() > 0, 100));
 		Game.Hold(0);
@@ -64,7 +64,7 @@ public class HouseTests {
 	[Fact]
 	public void LockedTextRisesAndIsGoneAfterTwoSeconds() {
 		Game.Load("House");
-		Game.Find("Hero").transform.position = Game.Find("Door").transform.position;
+		GameObject.Find("Hero").transform.position = GameObject.Find("Door").transform.position;
 		Game.Frames(1);
 		GameObject text = GameObject.Find("TextLocked(Clone)");
 		float y = text.transform.position.y;

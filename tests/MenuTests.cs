@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests {
 
 	static float Alpha(string name) {
-		return Game.Find(name).GetComponent<SpriteRenderer>().color.a;
+		return GameObject.Find(name).GetComponent<SpriteRenderer>().color.a;
 	}
 
 	[Fact]
@@ -44,7 +44,7 @@ public class MenuTests {
 	[Fact]
 	public void ButtonShowsItsOverSpriteOnlyWhileThePointerIsOnIt() {
 		Game.Load("MenuInicial");
-		GameObject start = Game.Find("Start");
+		GameObject start = GameObject.Find("Start");
 		ChangeButtonSprite sprites = start.GetComponent<ChangeButtonSprite>();
 		Input.pointer = new Vector2(0.3f, 1.2f);
 		Game.Frames(2);
@@ -58,7 +58,7 @@ public class MenuTests {
 	[Fact]
 	public void TitlePulsesDownToAlphaMinThenBackUpToAlphaMax() {
 		Game.Load("MenuInicial");
-		Pulse pulse = Game.Find("Title").GetComponent<Pulse>();
+		Pulse pulse = GameObject.Find("Title").GetComponent<Pulse>();
 		List<float> alphas = new List<float>();
 		for (int i = 0; i < 150; i++) {
 			Game.Frames(1);
