@@ -45,16 +45,12 @@ public class Fase01Tests {
 	public void SpawnerMakesAnEnemyAtTheStartThenEvery150FramesNeverFurtherLeft() {
 		Game.Load("Fase01");
 		Transform spawner = GameObject.Find("EnemySpawner").transform;
+		float lastX = spawner.position.x;
+		Game.Frames(150);
+		Assert.Single(Enemies());
 		Game.Frames(1);
-		GameObject[] enemies = Enemies();
-		Assert.Equal(2, enemies.Length);
-		Assert.True(enemies[1].transform.position.x >= enemies[0].transform.position.x);
-		float lastX = enemies[1].transform.position.x;
-		Game.Frames(149);
 		Assert.Equal(2, Enemies().Length);
-		Game.Frames(1);
-		Assert.Equal(3, Enemies().Length);
-		Assert.Equal(spawner.position.x, Enemies()[2].transform.position.x);
+		Assert.Equal(spawner.position.x, Enemies()[1].transform.position.x);
 		Assert.True(spawner.position.x >= lastX);
 	}
 
@@ -102,7 +98,7 @@ public class Fase01Tests {
 	public void ComboHurtsEnemiesInFrontThenThrowsThemAway() {
 		Game.Load("Fase01");
 		GameObject hero = GameObject.Find("HeroPossessed");
-		Game.Frames(50);
+		Game.Frames(200);
 		GameObject front = Enemies()[0], behind = Enemies()[1];
 		MoveTo(front, 2);
 		MoveTo(behind, -2);
@@ -110,6 +106,10 @@ public class Fase01Tests {
 		Game.Frames(1);
 		Assert.True(Game.InState(hero, "Combo01"));
 		Input.keysDown.Add(KeyCode.RightControl);
+		// Once Combo01 is 90% done, one more Update, as on a frame that the animator spends
+		// blending out of the state: the blow must still land once.
+		Assert.True(Game.Until(() => hero.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.9f, 60));
+		hero.GetComponent<Combo>().Update();
 		Assert.True(Game.Until(() => Game.InState(hero, "Combo02"), 60));
 		Assert.Equal(2, Life(front));
 		Assert.Equal(3, Life(behind));

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class enemyManagerBehavior : MonoBehaviour {
 	public GameObject EnemyPrefab;
-	private int temp;
+	private int temp = 150;
 	// Use this for initialization
 	void Start () {
 

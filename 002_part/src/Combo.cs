@@ -7,6 +7,7 @@ public class Combo: MonoBehaviour
 
 	public float timeCombo;
 	public int stepCombo;
+	public bool blowLanded;
 
 //---------------------------------------------
 	public virtual void Awake()
@@ -48,12 +49,16 @@ public class Combo: MonoBehaviour
 		if ( stepCombo == 1 )
 			anim.SetInteger("StepCombo", 1);
 		
+		// A swing's blow is still to land while its state is short of 90%.
+		if ( anim.GetCurrentAnimatorStateInfo(0).normalizedTime < 0.9f )
+			blowLanded = false;
+
 		// The combo advances only when Combo01 is 90% done. A second press by then moves to
 		// Combo02; otherwise the chain resets.
 		if ( anim.GetCurrentAnimatorStateInfo(0).IsName("Combo01") )
 		{			
-			// Both checks run every frame while the state stays past 90%, so HurtEnemy can fire on
-			// several frames of one hit.
+			// Both checks run every frame while the state stays past 90%; HurtEnemy lands the blow
+			// on the first of them only.
 			if( anim.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.9f && stepCombo >1 )
 			{
 				anim.SetInteger("StepCombo", 2);
@@ -94,6 +99,9 @@ public class Combo: MonoBehaviour
 //---------------------------------------------
 	public virtual void HurtEnemy( bool throwEnemy)
 	{
+		if ( blowLanded )
+			return;
+		blowLanded = true;
 		GameObject[] gos;
 		gos = GameObject.FindGameObjectsWithTag("Enemy");
 		Vector3 direction;
