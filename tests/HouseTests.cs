@@ -46,7 +46,7 @@ public class HouseTests {
 		Game.Hold(1);
 		Assert.True(Game.Until(() => LockedTexts() > 0, 100));
 		Game.Hold(0);
-		hero.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+		hero.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 		Game.Frames(60);
 		Assert.Equal(1, LockedTexts());
 		Assert.Equal("House", Application.loadedLevelName);

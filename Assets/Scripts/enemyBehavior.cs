@@ -94,14 +94,14 @@ public class enemyBehavior: MonoBehaviour
 
 		else if ( anim.GetCurrentAnimatorStateInfo(0).IsName("Dead") )
 		{
-			rigidbody2D.velocity = new Vector2(0,0);
+			rigidbody2D.velocity = Vector2.zero;
 			if ( anim.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9f )				
 				Destroy(gameObject);
 		}
 
 		else if ( anim.GetCurrentAnimatorStateInfo(0).IsName("Hurt") )
 		{
-			rigidbody2D.velocity = new Vector2(0,0);
+			rigidbody2D.velocity = Vector2.zero;
 			if( anim.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.9f )	
 			{
 				anim.SetBool("Atacked",false);	
@@ -124,7 +124,7 @@ public class enemyBehavior: MonoBehaviour
 			// 90%, so an enemy cannot restart an attack mid-swing.
 			if ( canAtack )
 			{
-				rigidbody2D.velocity = new Vector2(0,0);
+				rigidbody2D.velocity = Vector2.zero;
 				anim.SetFloat("Speed", 0); 
 				anim.SetBool("Atack",true);	
 				canAtack = false;

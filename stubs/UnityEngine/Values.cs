@@ -14,6 +14,7 @@ namespace UnityEngine {
 			this.y = y;
 		}
 
+		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public static Vector2 right { get { return new Vector2(1, 0); } }
 		public float magnitude { get { return (float) Math.Sqrt(x * x + y * y); } }
 		public Vector2 normalized { get { return magnitude > 0 ? this * (1 / magnitude) : this; } }
